@@ -44,7 +44,7 @@ public class ScrollinGlouds : MonoBehaviour
     {
         // The moved layer becomes the new left end, and the right index steps back, wrapping to
         // the last layer.
-        layers[rightIndex].position = Vector3.left * (layers[leftIndex].position.x - BackGroundSize);
+        layers[rightIndex].position = Vector3.right * (layers[leftIndex].position.x - BackGroundSize);
         leftIndex = rightIndex;
         rightIndex--;
         if (rightIndex < 0)

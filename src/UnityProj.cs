@@ -135,8 +135,7 @@ public class BackGround1 : MonoBehaviour
 
 		newObj.transform.parent = cam.transform;
 
-		// This sets the prefab asset's position, not the new instance's.
-		Back.transform.position = new Vector3(x, y, z);
+		newObj.transform.position = new Vector3(x, y, z);
     }
 }
 public class BackGroundMove : MonoBehaviour
