@@ -1,11 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Purchasing;
 
 /// <summary>
 /// Shop screen state, refreshed every frame from PlayerPrefs: marks the selected bird, shows bought
 /// birds and drops the no-ads offer.
 /// </summary>
-public class BirdsText : MonoBehaviour
+public class BirdsText : MonoBehaviour, IStoreListener
 {
 	public Text B1T;
 	public Text B2T;
@@ -28,6 +29,7 @@ public class BirdsText : MonoBehaviour
 	public Text B19T;
 	public Text B20T;
 	AdManager ad;
+	IStoreController store;
 	public GameObject NoAds;
 	/// <summary>
 	/// Index i here belongs to bird i+2, since the first bird has no key; BackGroundColor and the
@@ -41,6 +43,12 @@ public class BirdsText : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		ConfigurationBuilder builder = ConfigurationBuilder.Instance (StandardPurchasingModule.Instance ());
+		builder.AddProduct ("coins_100", ProductType.Consumable);
+		builder.AddProduct ("coins_750", ProductType.Consumable);
+		builder.AddProduct ("no_ads", ProductType.NonConsumable);
+		UnityPurchasing.Initialize (this, builder);
+
 		// A key value of 2 means the bird is unlocked; a missing key reads as 0, so the button
 		// stays in its scene state.
 		if (PlayerPrefs.GetInt ("BS2") == 2) {
@@ -346,16 +354,44 @@ public class BirdsText : MonoBehaviour
 
 	public void Buy100CoinButton ()
 	{
-
+		store.InitiatePurchase ("coins_100");
 	}
 
 	public void Buy750CoinButton ()
 	{
-
+		store.InitiatePurchase ("coins_750");
 	}
 
 	public void BuyNoAds ()
 	{
+		store.InitiatePurchase ("no_ads");
+	}
 
+	public void OnInitialized (IStoreController controller, IExtensionProvider extensions)
+	{
+		store = controller;
+	}
+
+	/// <summary>
+	/// Called only for a paid purchase: coins are added and saved as RewardedVideoAd_OnAdRewarded
+	/// does, and no-ads sets the "ADS" value that Update and AdManager read.
+	/// </summary>
+	public PurchaseProcessingResult ProcessPurchase (PurchaseEventArgs e)
+	{
+		string id = e.purchasedProduct.definition.id;
+		if (id == "no_ads") {
+			PlayerPrefs.SetInt ("ADS", 2);
+		} else {
+			MoneyManger.Money += id == "coins_100" ? 100 : 750;
+			PlayerPrefs.SetInt ("Bill", MoneyManger.Money);
+		}
+		return PurchaseProcessingResult.Complete;
+	}
+
+	/// <summary>
+	/// A declined purchase changes nothing.
+	/// </summary>
+	public void OnPurchaseFailed (Product product, PurchaseFailureReason failureReason)
+	{
 	}
 }
