@@ -33,6 +33,21 @@ public static class GameScene
 		var backgrounds = new[] { Prefab("Background1", z: 5), Prefab("Background2", z: 5) };
 		var skyImage = Prefab("SkyImage");
 
+		// The bird comes first: its Update reads a start tap before StartScreen clears it, and the
+		// camera follows it in the same frame.
+		var flappyObject = Make("Flappy", null, 0, 0, "Flappy");
+		var flappy = flappyObject.AddComponent<FlappyScript>();
+		flappy.rb = flappyObject.AddComponent<Rigidbody2D>();
+		flappyObject.AddComponent<Collider2D>();
+		flappy.an = flappyObject.AddComponent<Animator>();
+		flappyObject.AddComponent<AudioSource>();
+		flappy.FlyAudioClip = new AudioClip { name = "Fly" };
+		flappy.DeathAudioClip = new AudioClip { name = "Death" };
+		flappy.Score1 = new AudioClip { name = "Score1" };
+		flappy.Score2 = new AudioClip { name = "Score2" };
+		flappy.Score3 = new AudioClip { name = "Score3" };
+		flappy.CandyScorePrefab = pickupEffect;
+
 		// The camera and what it carries ahead of, behind and under the bird.
 		var camera = Make("Main Camera", null, 0.5f, 0, "MainCamera", z: -10);
 		camera.AddComponent<Camera>();
@@ -47,19 +62,6 @@ public static class GameScene
 		floor.AddComponent<Collider2D>();
 		Make("FloorTile", floor.transform).AddComponent<FloorMoveScript>();
 
-		// The bird comes before StartScreen, so its Update reads a start tap first.
-		var flappyObject = Make("Flappy", null, 0, 0, "Flappy");
-		var flappy = flappyObject.AddComponent<FlappyScript>();
-		flappy.rb = flappyObject.AddComponent<Rigidbody2D>();
-		flappyObject.AddComponent<Collider2D>();
-		flappy.an = flappyObject.AddComponent<Animator>();
-		flappyObject.AddComponent<AudioSource>();
-		flappy.FlyAudioClip = new AudioClip { name = "Fly" };
-		flappy.DeathAudioClip = new AudioClip { name = "Death" };
-		flappy.Score1 = new AudioClip { name = "Score1" };
-		flappy.Score2 = new AudioClip { name = "Score2" };
-		flappy.Score3 = new AudioClip { name = "Score3" };
-		flappy.CandyScorePrefab = pickupEffect;
 		follow.Player = flappyObject.transform;
 
 		var mic = Make("MicInput");

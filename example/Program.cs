@@ -103,6 +103,7 @@ public static class Commands
 		var g = Find(name, false);
 		AnimatedButton button = g?.GetComponent<AnimatedButton>();
 		Toggle toggle = g?.GetComponent<Toggle>();
+		Host.StartScripts();
 		if (button != null) button.OnPointerDown(new PointerEventData { button = PointerEventData.InputButton.Left });
 		else if (toggle != null) toggle.isOn = true;
 		else { Console.WriteLine("no button named " + name); return; }

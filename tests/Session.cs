@@ -31,20 +31,24 @@ static class Session
 		Do(lines);
 	}
 
+	/// <summary>Touch mode, Play, and a tap a second later: the game is on.</summary>
+	public static void Playing() => Start("click TouchButton", "click Play", "wait 1", "tap");
+
 	public static void Do(params string[] lines)
 	{
 		foreach (var line in lines) Commands.Do(line);
 	}
 
-	/// <summary>Runs whole seconds until the condition holds, a minute at most.</summary>
+	/// <summary>Runs frames until the condition holds, a minute at most.</summary>
 	public static void Until(Func<bool> condition)
 	{
-		for (int i = 0; i < 60 && !condition(); i++) Host.Run(1);
+		for (int i = 0; i < 3000 && !condition(); i++) Host.Frame();
 		Assert.True(condition());
 	}
 
 	public static GameObject Find(string name) => Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.name == name);
 	public static T Get<T>(string name) => Find(name).GetComponent<T>();
 	public static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
-	public static bool Printed(string line) => Output.ToString().Split('\n').Any(l => l.TrimEnd() == line);
+	public static GameObject[] All(string name) => Object.FindObjectsOfType<GameObject>().Where(g => g.name == name).ToArray();
+	public static bool Printed(string line, int from = 0) => Output.ToString().Substring(from).Split('\n').Any(l => l.TrimEnd() == line);
 }
