@@ -133,7 +133,7 @@ public static class GameScene
 		result.BestScore = Label("DeadBestScore", dead.transform, "");
 		result.FinalScore = Label("DeadFinalScore", dead.transform, "");
 		result.YourMoney = Label("DeadMoney", dead.transform, "");
-		result.NewScore = Make("DeadNewBest", dead.transform);
+		result.NewScore = Make("DeadNewBest", dead.transform, active: false);
 		flappy.DieSoundButton = Button("Retry", dead.transform, start.GameRestart);
 		Sound(flappy.DieSoundButton, "Button");
 		Bind(flappy.DieSoundButton, flappy.RestartGame);
