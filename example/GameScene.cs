@@ -211,33 +211,15 @@ public static class GameScene
 		var gateLock = Prefab(lockName);
 		Trigger(gateLock);
 		var padlock = Make("Padlock", gateLock.transform);
-		if (lockName == "Lock")
-		{
-			var l = gateLock.AddComponent<Lock>();
-			l.EX = explosion;
-			l.Lo = padlock;
-		}
-		else
-		{
-			var l = gateLock.AddComponent<Lock1>();
-			l.EX = explosion;
-			l.Lo = padlock;
-		}
+		dynamic opens = lockName == "Lock" ? gateLock.AddComponent<Lock>() : gateLock.AddComponent<Lock1>();
+		opens.EX = explosion;
+		opens.Lo = padlock;
 		var gate = Prefab(name);
 		Make("Gate", gate.transform).AddComponent<Animator>();
 		var poses = new[] { Make("Pose1", gate.transform, 0, 1).transform, Make("Pose2", gate.transform, 0, -1).transform };
-		if (name == "Locker")
-		{
-			var l = gate.AddComponent<Locker>();
-			l.Poses = poses;
-			l.Lock = gateLock;
-		}
-		else
-		{
-			var l = gate.AddComponent<Locker1>();
-			l.Poses = poses;
-			l.Lock = gateLock;
-		}
+		dynamic places = name == "Locker" ? gate.AddComponent<Locker>() : gate.AddComponent<Locker1>();
+		places.Poses = poses;
+		places.Lock = gateLock;
 		return gate;
 	}
 
