@@ -62,7 +62,7 @@ public static class Commands
 			case "set":
 				var slider = Find(arg, false)?.GetComponent<Slider>();
 				if (slider == null) { Console.WriteLine("no slider named " + arg); return; }
-				slider.value = Number(words[2]);
+				slider.value = Number(words.Length > 2 ? words[2] : null);
 				Host.Frame();
 				break;
 			case "mic":
