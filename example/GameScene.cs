@@ -19,8 +19,9 @@ public static class GameScene
 		var holder = Prefab("CandyHolder");
 		holder.AddComponent<CandyScore>().Candes = candies;
 
-		var enemy = Prefab("Enemy", "CandyDie");
-		Trigger(enemy);
+		// The enemy's deadly trigger sits on a child, as CandyDestroyerScript expects.
+		var enemy = Prefab("Enemy");
+		Trigger(Make("EnemyBody", enemy.transform, 0, 0, "CandyDie"));
 		enemy.AddComponent<Enemy>();
 		var eye = Make("Eye", enemy.transform, 0.2f, 0.2f).AddComponent<Eye>();
 		eye.reference = enemy.transform;
@@ -141,11 +142,12 @@ public static class GameScene
 		Button("Rate", dead.transform, flappy.RateGame);
 		Button("Facebook", dead.transform, flappy.FaceBook);
 
-		var birds = shop.AddComponent<BirdsText>();
-		var skins = shop.AddComponent<ShopManger>();
+		// Always active, so the chosen skin shows from the first frame of every load.
+		var skins = Make("ShopManger").AddComponent<ShopManger>();
 		skins.Myan = flappy.an;
-		skins.CantPurchaseSound = Sound(Make("CantPurchaseSound", shop.transform), "CantPurchase");
-		skins.CashBuying = Sound(Make("CashSound", shop.transform), "Cash");
+		skins.CantPurchaseSound = Sound(Make("CantPurchaseSound", skins.transform), "CantPurchase");
+		skins.CashBuying = Sound(Make("CashSound", skins.transform), "Cash");
+		var birds = shop.AddComponent<BirdsText>();
 		Button("FreeMoney", shop.transform, birds.FreeMoney);
 		Button("Buy100", shop.transform, birds.Buy100CoinButton);
 		Button("Buy750", shop.transform, birds.Buy750CoinButton);

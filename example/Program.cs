@@ -75,7 +75,8 @@ public static class Commands
 				Host.Frame();
 				break;
 			case "watch":
-				if (!RewardBasedVideoAd.Instance.Watch()) Console.WriteLine("no rewarded video is showing");
+				if (!RewardBasedVideoAd.Instance.Watch()) { Console.WriteLine("no rewarded video is showing"); return; }
+				Host.Frame();
 				break;
 			case "key" when arg == "escape":
 				Host.Key(KeyCode.Escape);

@@ -239,6 +239,8 @@ public class JobTests
 		Assert.Equal("Used", Text("B2T"));
 		Assert.Equal("USE", Text("B1T"));
 		Assert.Equal(Get<BirdsText>("Shop").BirdUsingColor, Get<Image>("Bird2").color);
+		Do("click CloseShop", "click TouchButton", "click Play", "wait 1", "tap", "hit Floor", "click Retry", "wait 1");
+		Assert.True(Get<Animator>("Flappy").GetBool("Bird2"));
 	}
 
 	[Fact]
@@ -248,7 +250,7 @@ public class JobTests
 		Assert.True(Printed("ad: rewarded video shown"));
 		Assert.False(RewardBasedVideoAd.Instance.IsLoaded());
 		Do("watch");
-		Assert.Equal(5, MoneyManger.Money);
+		Assert.Equal("5", Text("Money"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Bill"));
 		Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
 	}
@@ -332,6 +334,11 @@ public class JobTests
 		Do("hit Destroyer1 CandyScore", "hit ScoreDestroyer CandyScore");
 		Assert.True(scores[0] == null && scores[1] == null);
 		Assert.Equal(2, All("CandyDie").Length);
+		Until(() => Find("Enemy(Clone)") != null);
+		var enemy = Find("Enemy(Clone)");
+		var eye = enemy.GetComponentInChildren<Eye>().gameObject;
+		for (int i = 0; i < 20 && enemy != null; i++) Do("hit Destroyer CandyDie");
+		Assert.True(enemy == null && eye == null);
 	}
 
 	[Fact]
