@@ -20,9 +20,9 @@ public class Eye : MonoBehaviour {
 	// Update is called once per frame
 	void Update()
 	{
-		// z is zeroed so only the 2D offset in x and y sets the look direction.
+		// z is taken from the reference so only the 2D offset in x and y sets the look direction.
 		Vector3 v = Target.position;
-		v.z = 0;
+		v.z = reference.position.z;
 		Vector3 d = (v - reference.position) * factor;
 		// Example: an offset of (10,0) times 0.1 is 1, clamped to 0.5 so the pupil stays within
 		// its socket.

@@ -87,7 +87,6 @@ public class FlappyScript : MonoBehaviour
     {
         print("huhahahahaha RE:"+PlayerPrefs.GetInt("RE"));
         PlayerPrefs.SetInt("RE",2);
-        VoiceControllCheck();
         if (PlayerPrefs.GetInt("RE")!=2)
         {
             VoiceButton.GetComponent<Toggle>().isOn=true;
@@ -99,6 +98,7 @@ public class FlappyScript : MonoBehaviour
             TouchButton.GetComponent<Toggle>().isOn=false;
             PlayerPrefs.SetInt("RE",1);
         }
+        VoiceControllCheck();
 
         rewardNinterLoaded = false;
 
@@ -296,12 +296,13 @@ public class FlappyScript : MonoBehaviour
     }
 
     /// <summary>
-    /// obb is read when the five seconds end, not at pickup.
+    /// obb is read at pickup, so each pickup's own effect goes five seconds later.
     /// </summary>
     private IEnumerator Waiting()
     {
+        GameObject effect = obb;
         yield return new WaitForSeconds(5.0f);
-        Destroy(obb.gameObject);
+        Destroy(effect.gameObject);
     }
 
     /// <summary>

@@ -38,7 +38,7 @@ public class MicInput : MonoBehaviour
         float[] waveData = new float[_sampleWindow];
         // The 128-sample window ends one sample behind the record head. Until enough is recorded,
         // loudness is 0.
-        int micPosition = Microphone.GetPosition(null) - (_sampleWindow + 1);
+        int micPosition = Microphone.GetPosition(_device) - (_sampleWindow + 1);
 
         if (micPosition < 0) return 0;
 

@@ -19,7 +19,7 @@ public class PlayMusicOrNot : MonoBehaviour
         if (GameStateManager.GameState == GameState.Intro && musicOn == false)
         {
             menuMusic.Play();
-            musicOn = false;
+            musicOn = true;
         }
 
         // The flag keeps Stop from repeating every frame once play begins.

@@ -44,6 +44,7 @@ public class StartScreen : MonoBehaviour
             ButtonStart.SetActive(false);
             FlappyScript.IsPLaying = true;
             SpawnerScript.IsOne = true;
+            SpawnerScript1.IsTwo = false;
             Canvesn.SetActive(false);
             logo.SetActive(false);
             logo_Shine.SetActive(false);
@@ -61,6 +62,7 @@ public class StartScreen : MonoBehaviour
         ButtonStart.SetActive(false);
         FlappyScript.IsPLaying = true;
         SpawnerScript.IsOne = true;
+        SpawnerScript1.IsTwo = false;
         Canvesn.SetActive(false);
         logo.SetActive(false);
         logo_Shine.SetActive(false);

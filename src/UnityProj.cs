@@ -118,6 +118,14 @@ public class AdManager : MonoBehaviour
     {
         RequestRewardedVideo();
     }
+
+    // The rewarded video is one instance shared by every scene load, so a destroyed manager's
+    // handlers leave it.
+    private void OnDestroy()
+    {
+        rewardedVideoAd.OnAdRewarded -= RewardedVideoAd_OnAdRewarded;
+        rewardedVideoAd.OnAdFailedToLoad -= RewardedVideoAd_OnAdFailedToLoad;
+    }
 }
 
 public class BackGround1 : MonoBehaviour

@@ -79,6 +79,8 @@ public class JobTests
 		Assert.Equal(5000, PlayerPrefs.GetInt("MICSLIDERVALUE"));
 		Assert.Equal(5000f, Get<Slider>("SliderMic").value);
 		Assert.False(FlappyScript.IsTouching);
+		Do("tap", "hit Floor", "click Home", "wait 1");
+		Assert.True(Get<Toggle>("VoiceButton").isOn);
 	}
 
 	static GameObject[] Spawned() => Object.FindObjectsOfType<GameObject>()
@@ -138,7 +140,7 @@ public class JobTests
 		var effects = All("CandyEffect(Clone)");
 		Assert.Equal(3, effects.Length);
 		Do("wait 5");
-		Assert.True(effects[2] == null);
+		Assert.All(effects, effect => Assert.True(effect == null));
 	}
 
 	[Fact]
@@ -179,11 +181,18 @@ public class JobTests
 	{
 		Playing();
 		var bird = Find("Flappy");
-		Do("hit Floor", "click Retry", "wait 0.5");
+		Until(() => !SpawnerScript.IsOne);
+		int spawned = Host.frame;
+		Do("hit Floor");
+		// Retry reloads in the frame in which Spawner hands the turn to Spawner1.
+		while (Host.frame < spawned + 70) Host.Frame();
+		Do("click Retry", "wait 0.5");
 		Assert.True(bird == null);
 		Assert.Null(Find("StartScreenGame"));
 		Assert.Equal(GameState.Intro, GameStateManager.GameState);
-		Do("wait 1", "tap");
+		Do("wait 1");
+		Assert.False(SpawnerScript.IsOne && SpawnerScript1.IsTwo);
+		Do("tap");
 		Assert.Equal(GameState.Playing, GameStateManager.GameState);
 		Do("hit Floor", "click Home", "wait 0.5");
 		Assert.NotNull(Find("StartScreenGame"));
@@ -253,6 +262,9 @@ public class JobTests
 		Assert.Equal("5", Text("Money"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Bill"));
 		Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
+		Application.LoadLevel("Game");
+		Do("wait 0.1", "click ShopButton", "click FreeMoney", "watch");
+		Assert.Equal("10", Text("Money"));
 	}
 
 	[Fact]
