@@ -124,121 +124,121 @@ public class BirdsText : MonoBehaviour, IStoreListener
 			BirdText ();
 			// Writing "Used" here is also what BirdText later looks for, so the two strings must
 			// match exactly.
-			B1T.text = ("Used").ToString ();
+			B1T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 1) {
 			BirdsColor ();
 			BackGroundColor [1].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B2T.text = ("Used").ToString ();
+			B2T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 2) {
 			BirdsColor ();
 			BackGroundColor [2].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B3T.text = ("Used").ToString ();
+			B3T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 3) {
 			BirdsColor ();
 			BackGroundColor [3].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B4T.text = ("Used").ToString ();
+			B4T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 4) {
 			BirdsColor ();
 			BackGroundColor [4].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B5T.text = ("Used").ToString ();
+			B5T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 5) {
 			BirdsColor ();
 			BackGroundColor [5].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B6T.text = ("Used").ToString ();
+			B6T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 6) {
 			BirdsColor ();
 			BackGroundColor [6].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B7T.text = ("Used").ToString ();
+			B7T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 7) {
 			BirdsColor ();
 			BackGroundColor [7].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B8T.text = ("Used").ToString ();
+			B8T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 8) {
 			BirdsColor ();
 			BackGroundColor [8].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B9T.text = ("Used").ToString ();
+			B9T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 9) {
 			BirdsColor ();
 			BackGroundColor [9].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B10T.text = ("Used").ToString ();
+			B10T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 10) {
 			BirdsColor ();
 			BackGroundColor [10].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B11T.text = ("Used").ToString ();
+			B11T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 11) {
 			BirdsColor ();
 			BackGroundColor [11].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B12T.text = ("Used").ToString ();
+			B12T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 12) {
 			BirdsColor ();
 			BackGroundColor [12].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B13T.text = ("Used").ToString ();
+			B13T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 13) {
 			BirdsColor ();
 			BackGroundColor [13].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B14T.text = ("Used").ToString ();
+			B14T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 14) {
 			BirdsColor ();
 			BackGroundColor [14].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B15T.text = ("Used").ToString ();
+			B15T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 15) {
 			BirdsColor ();
 			BackGroundColor [15].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B16T.text = ("Used").ToString ();
+			B16T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 16) {
 			BirdsColor ();
 			BackGroundColor [16].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B17T.text = ("Used").ToString ();
+			B17T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 17) {
 			BirdsColor ();
 			BackGroundColor [17].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B18T.text = ("Used").ToString ();
+			B18T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 18) {
 			BirdsColor ();
 			BackGroundColor [18].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B19T.text = ("Used").ToString ();
+			B19T.text = "Used";
 		}
 		if (PlayerPrefs.GetInt ("WhatBird") == 19) {
 			BirdsColor ();
 			BackGroundColor [19].GetComponent<Image> ().color = BirdUsingColor;
 			BirdText ();
-			B20T.text = ("Used").ToString ();
+			B20T.text = "Used";
 		}
 		// Checked every frame, so the offer disappears in the same frame the flag becomes 2; later
 		// Destroy calls on the gone object do nothing.
@@ -254,64 +254,64 @@ public class BirdsText : MonoBehaviour, IStoreListener
 	void BirdText ()
 	{
 		if (B1T.text == "Used") {
-			B1T.text = ("USE").ToString ();
+			B1T.text = "USE";
 		}
 		if (B2T.text == "Used") {
-			B2T.text = ("USE").ToString ();
+			B2T.text = "USE";
 		}
 		if (B3T.text == "Used") {
-			B3T.text = ("USE").ToString ();
+			B3T.text = "USE";
 		}
 		if (B4T.text == "Used") {
-			B4T.text = ("USE").ToString ();
+			B4T.text = "USE";
 		}
 		if (B5T.text == "Used") {
-			B5T.text = ("USE").ToString ();
+			B5T.text = "USE";
 		}
 		if (B6T.text == "Used") {
-			B6T.text = ("USE").ToString ();
+			B6T.text = "USE";
 		}
 		if (B7T.text == "Used") {
-			B7T.text = ("USE").ToString ();
+			B7T.text = "USE";
 		}
 		if (B8T.text == "Used") {
-			B8T.text = ("USE").ToString ();
+			B8T.text = "USE";
 		}
 		if (B9T.text == "Used") {
-			B9T.text = ("USE").ToString ();
+			B9T.text = "USE";
 		}
 		if (B10T.text == "Used") {
-			B10T.text = ("USE").ToString ();
+			B10T.text = "USE";
 		}
 		if (B11T.text == "Used") {
-			B11T.text = ("USE").ToString ();
+			B11T.text = "USE";
 		}
 		if (B12T.text == "Used") {
-			B12T.text = ("USE").ToString ();
+			B12T.text = "USE";
 		}
 		if (B13T.text == "Used") {
-			B13T.text = ("USE").ToString ();
+			B13T.text = "USE";
 		}
 		if (B14T.text == "Used") {
-			B14T.text = ("USE").ToString ();
+			B14T.text = "USE";
 		}
 		if (B15T.text == "Used") {
-			B15T.text = ("USE").ToString ();
+			B15T.text = "USE";
 		}
 		if (B16T.text == "Used") {
-			B16T.text = ("USE").ToString ();
+			B16T.text = "USE";
 		}
 		if (B17T.text == "Used") {
-			B17T.text = ("USE").ToString ();
+			B17T.text = "USE";
 		}
 		if (B18T.text == "Used") {
-			B18T.text = ("USE").ToString ();
+			B18T.text = "USE";
 		}
 		if (B19T.text == "Used") {
-			B19T.text = ("USE").ToString ();
+			B19T.text = "USE";
 		}
 		if (B20T.text == "Used") {
-			B20T.text = ("USE").ToString ();
+			B20T.text = "USE";
 		}
 	}
 
@@ -348,7 +348,7 @@ public class BirdsText : MonoBehaviour, IStoreListener
 	/// </summary>
 	public void FreeMoney ()
 	{
-		ad = FindObjectOfType<AdManager> ().GetComponent<AdManager> ();
+		ad = FindObjectOfType<AdManager> ();
 		ad.ShowRewardedVideo ();
 	}
 

@@ -395,7 +395,7 @@ public class FlappyScript : MonoBehaviour
                 ScoreManagerScript.Score++;
                 // MoneyManger.Update consumes this flag and adds one coin.
                 MoneyManger.IsTakin = true;
-                obb = Instantiate(CandyScorePrefab, col.transform.position, Quaternion.identity) as GameObject;
+                obb = Instantiate(CandyScorePrefab, col.transform.position, Quaternion.identity);
                 StartCoroutine(Waiting());
                 if (CandyCounter == 1)
                 {

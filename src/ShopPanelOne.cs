@@ -13,7 +13,7 @@ public class ShopPanelOne : MonoBehaviour
 
     public GameObject BirdPriceText;
 
-    private GameObject SM;
+    private ShopManger shopManger;
 
     public void OnClickButton()
     {
@@ -32,14 +32,14 @@ public class ShopPanelOne : MonoBehaviour
 
             // Needs a ShopManger in the scene. Without one, FindObjectOfType returns null and this
             // line throws.
-            SM = FindObjectOfType<ShopManger>().gameObject;
-            SM.GetComponent<ShopManger>().BuyingPlaySound();
+            shopManger = FindObjectOfType<ShopManger>();
+            shopManger.BuyingPlaySound();
         }
 
         else
         {
-            SM = FindObjectOfType<ShopManger>().gameObject;
-            SM.GetComponent<ShopManger>().NotBuyingPlaySound();
+            shopManger = FindObjectOfType<ShopManger>();
+            shopManger.NotBuyingPlaySound();
 
         }
 

@@ -37,7 +37,7 @@ public class SpawnerScript : MonoBehaviour
             // The float overload includes both ends, giving an offset from -0.5 to 1.
             float posYY = UnityEngine.Random.Range(-0.5f, 1);
 
-            GameObject Spawned = Instantiate(SpawnObject, transform.position + new Vector3(0, posYY, 0), Quaternion.identity);
+            Instantiate(SpawnObject, transform.position + new Vector3(0, posYY, 0), Quaternion.identity);
             IsOne = false;
 
             // The turn passes 2 s later. The other spawner notices only at its next poll, so the

@@ -34,7 +34,7 @@ public class SpawnerScript1 : MonoBehaviour
             // Offsets range from -0.5 to 0, lower than SpawnerScript's range.
             float posYY = UnityEngine.Random.Range(-0.5f, 0);
             
-            GameObject Spawned = Instantiate(SpawnObject, transform.position + new Vector3(0, posYY, 0), Quaternion.identity);
+            Instantiate(SpawnObject, transform.position + new Vector3(0, posYY, 0), Quaternion.identity);
             
             IsTwo = false;
 

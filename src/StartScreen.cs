@@ -10,7 +10,7 @@ public class StartScreen : MonoBehaviour
     public GameObject MuteButton;
     public GameObject MuteButtonShadow;
     public GameObject SoundButton;
-    FlappyScript FL;
+    FlappyScript flappy;
     public GameObject Canvesn;
 
     /// <summary>
@@ -105,8 +105,8 @@ public class StartScreen : MonoBehaviour
         IsRestarting = false;
         // Needs a FlappyScript in the scene. Without one, this throws and the restart stops
         // partway.
-        FL = FindObjectOfType<FlappyScript>().GetComponent<FlappyScript>();
-        FL.VoiceControllCheck();
+        flappy = FindObjectOfType<FlappyScript>();
+        flappy.VoiceControllCheck();
 
     }
 
