@@ -39,7 +39,7 @@ public class FlappyScript : MonoBehaviour
 
     public static bool IsTouching;
 
-    public static bool IsPLaying;
+    public static bool IsPlaying;
 
     public GameObject Dead;
 
@@ -64,7 +64,7 @@ public class FlappyScript : MonoBehaviour
 
     private bool canStart = false;
 
-    private GameObject obb;
+    private GameObject candyScoreEffect;
 
     private int CandyCounter = 0;
 
@@ -146,11 +146,11 @@ public class FlappyScript : MonoBehaviour
             // gently while waiting.
             GetComponent<Rigidbody2D>().gravityScale = 0.5f;
 
-            if (WasTouchedOrClicked() && StartScreen.IsCklicked == true)
+            if (WasTouchedOrClicked() && StartScreen.IsClicked == true)
             {
                 BoostOnYAxis();
 
-                if (IsPLaying == true)
+                if (IsPlaying == true)
                 {
                     GameStateManager.GameState = GameState.Playing;
                 }
@@ -159,14 +159,14 @@ public class FlappyScript : MonoBehaviour
             }
 
             // Voice mode: any tap starts the run, with no cooldown or screen-band check.
-            if (IsTouching == false && StartScreen.IsCklicked == true)
+            if (IsTouching == false && StartScreen.IsClicked == true)
             {
                 if (Input.GetButtonUp("Jump") || Input.GetMouseButtonDown(0) ||
                     (Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Ended))
                 {
                     BoostOnYAxis();
 
-                    if (IsPLaying == true)
+                    if (IsPlaying == true)
                     {
                         GameStateManager.GameState = GameState.Playing;
                         IntroGUI.SetActive(false);
@@ -204,7 +204,7 @@ public class FlappyScript : MonoBehaviour
             if (WasTouchedOrClicked())
             {
                 BoostOnYAxis();
-                StartScreen.IsCklicked = false;
+                StartScreen.IsClicked = false;
             }
 
             // Checked every frame, so a sustained sound keeps resetting the upward velocity.
@@ -296,11 +296,11 @@ public class FlappyScript : MonoBehaviour
     }
 
     /// <summary>
-    /// obb is read at pickup, so each pickup's own effect goes five seconds later.
+    /// candyScoreEffect is read at pickup, so each pickup's own effect goes five seconds later.
     /// </summary>
     private IEnumerator Waiting()
     {
-        GameObject effect = obb;
+        GameObject effect = candyScoreEffect;
         yield return new WaitForSeconds(5.0f);
         Destroy(effect.gameObject);
     }
@@ -395,7 +395,7 @@ public class FlappyScript : MonoBehaviour
                 ScoreManagerScript.Score++;
                 // MoneyManger.Update consumes this flag and adds one coin.
                 MoneyManger.IsTakin = true;
-                obb = Instantiate(CandyScorePrefab, col.transform.position, Quaternion.identity);
+                candyScoreEffect = Instantiate(CandyScorePrefab, col.transform.position, Quaternion.identity);
                 StartCoroutine(Waiting());
                 if (CandyCounter == 1)
                 {
@@ -514,7 +514,7 @@ public class FlappyScript : MonoBehaviour
         PlayerPrefs.SetInt("MICSLIDERVALUE", (int)micInputSlider.value);
         GameStateManager.GameState = GameState.Intro;
         IsTouching = false;
-        IsPLaying = false;
+        IsPlaying = false;
         StartScreen.IsRestarting = true;
         Application.LoadLevel(Application.loadedLevelName);
     }

@@ -36,11 +36,11 @@ public class ScrollinGlouds : MonoBehaviour
         }
         if (cameraTransform.position.x < layers[leftIndex].transform.position.x + viewzone)
         {
-            LeftScorll();
+            LeftScroll();
         }
     }
 
-    private void LeftScorll()
+    private void LeftScroll()
     {
         // The moved layer becomes the new left end, and the right index steps back, wrapping to
         // the last layer.

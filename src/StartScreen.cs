@@ -16,7 +16,7 @@ public class StartScreen : MonoBehaviour
     /// <summary>
     /// These statics survive scene reloads, so a restart carries their values over.
     /// </summary>
-    static public bool IsCklicked = false;
+    static public bool IsClicked = false;
     public static bool IsMute;
     public static bool IsRestarting;
 
@@ -32,7 +32,7 @@ public class StartScreen : MonoBehaviour
         // restarts.
         if (Input.GetButtonUp("Jump") || Input.GetMouseButtonDown(0) || (Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Ended))
         {
-            IsCklicked = false;
+            IsClicked = false;
         }
 
 
@@ -40,9 +40,9 @@ public class StartScreen : MonoBehaviour
         // block runs once per restart.
         if (PlayerPrefs.GetInt("RS") == 2 && IsRestarting)
         {
-            IsCklicked = true;
+            IsClicked = true;
             ButtonStart.SetActive(false);
-            FlappyScript.IsPLaying = true;
+            FlappyScript.IsPlaying = true;
             SpawnerScript.IsOne = true;
             SpawnerScript1.IsTwo = false;
             Canvesn.SetActive(false);
@@ -58,9 +58,9 @@ public class StartScreen : MonoBehaviour
     {
         SoundSetActive();
         StartScreenGame.SetActive(false);
-        IsCklicked = true;
+        IsClicked = true;
         ButtonStart.SetActive(false);
-        FlappyScript.IsPLaying = true;
+        FlappyScript.IsPlaying = true;
         SpawnerScript.IsOne = true;
         SpawnerScript1.IsTwo = false;
         Canvesn.SetActive(false);

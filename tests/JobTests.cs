@@ -32,7 +32,7 @@ public class JobTests
 		Assert.Null(Find("Play"));
 		Assert.Null(Find("Logo"));
 		Assert.NotNull(Find("SoundButton"));
-		Assert.True(StartScreen.IsCklicked && FlappyScript.IsPLaying && SpawnerScript.IsOne);
+		Assert.True(StartScreen.IsClicked && FlappyScript.IsPlaying && SpawnerScript.IsOne);
 	}
 
 	[Fact]

@@ -20,8 +20,8 @@ static class Session
 		Host.Reset();
 		UnityPurchasing.Pays = false;
 		GameStateManager.GameState = GameState.Intro;
-		StartScreen.IsCklicked = StartScreen.IsMute = StartScreen.IsRestarting = false;
-		FlappyScript.IsTouching = FlappyScript.IsPLaying = false;
+		StartScreen.IsClicked = StartScreen.IsMute = StartScreen.IsRestarting = false;
+		FlappyScript.IsTouching = FlappyScript.IsPlaying = false;
 		SpawnerScript.IsOne = SpawnerScript1.IsTwo = MoneyManger.IsTakin = false;
 		MoneyManger.Money = ScoreManagerScript.Score = 0;
 		MicInput.MicLoudness = 0;
